@@ -30,4 +30,12 @@ namespace Obsalin
 		public ElrodexShowroomAddress showroom_address { get; set; }
 		public string verification_status { get; set; }
 	}
+
+	public class ElrodexUserImages
+	{
+	}
+
+	public class ElrodexShowroomAddress
+	{
+	}
 }

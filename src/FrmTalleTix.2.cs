@@ -570,5 +570,38 @@ namespace Obsalin
             ResumeLayout(false);
         }
 		#endregion
+
+		private System.ComponentModel.IContainer components;
+		private Sunny.UI.UISplitContainer MainContainer;
+		private Sunny.UI.UITabControl Tab1;
+		private TabPage TabProcess;
+		private Sunny.UI.UISymbolButton BtnRefreshList;
+		private Sunny.UI.UISymbolButton BtnAddList;
+		private Sunny.UI.UILabel LblSaveToList;
+		private Sunny.UI.UIComboTreeView SaveToList;
+		private Sunny.UI.UIButton BtnContinue;
+		private Sunny.UI.UIComboBox Category;
+		private Sunny.UI.UILabel LblCategory;
+		private Sunny.UI.UIProgressIndicator Waiting;
+		private Sunny.UI.UIButton BtnOtherOptions;
+		private Sunny.UI.UIButton BtnActions;
+		private Sunny.UI.UICheckBox IsDebug;
+		private Sunny.UI.UILabel LblData;
+		private Sunny.UI.UITextBox LimitResults;
+		private Sunny.UI.UIButton BtnExportToExcel;
+		private Sunny.UI.UILabel LblOptions;
+		private Sunny.UI.UILabel LblLimitResults;
+		private Sunny.UI.UICheckBox IsLoadImages;
+		private Sunny.UI.UIButton BtnProses;
+		private Sunny.UI.UIProcessBar Progres;
+		private TabPage TabResult;
+		private TabPage TabLogs;
+		private Timer TimerWaiting;
+		private Sunny.UI.UIContextMenuStrip MnActions;
+		private ToolStripMenuItem MnClearCache;
+		private ToolStripMenuItem MnTest;
+		private Timer timerSaveSetting = new Timer { Interval = 5000 };
+		private Timer timerSaveToDb = new Timer { Interval = 1000 };
+		private Obsalin.Shared.Customize.NumLabel LblWaitingBeforeStart = new Obsalin.Shared.Customize.NumLabel();
 	}
 }

@@ -12,7 +12,7 @@ namespace Obsalin
         private void RefreshControlStates()
         {
             BtnContinue.Visible = false;
-            if (Session.LastProcess == Module1.SERT("", 932272925))
+            if (Session.LastProcess == Module1.Decode("", 932272925))
             {
                 Category.Enabled = LimitResults.Enabled = SaveToList.Enabled = BtnOtherOptions.Enabled = BtnActions.Enabled = false;
                 Progres.Visible = !(BtnExportToExcel.Visible = false);
@@ -31,9 +31,9 @@ namespace Obsalin
 
         private void ApplyFilterUrls()
         {
-            if (!string.IsNullOrEmpty(Session.Config.FilterUrls))
+            if (!string.IsNullOrEmpty(Session.Cfg.FilterUrls))
             {
-                string[] urls = Session.Config.FilterUrls.Split(Module1.SERT("ꔋ", 1329571191), StringSplitOptions.None);
+                string[] urls = Session.Cfg.FilterUrls.Split(Module1.Decode("ꔋ", 1329571191), StringSplitOptions.None);
                 Browser.InitFilterUrl(urls, CoreWebView2WebResourceContext.All);
             }
         }

@@ -66,7 +66,7 @@ namespace Obsalin
 
         private async void BtnOtherOptions_Click(object sender, EventArgs e)
         {
-            var previousFilter = Session.Config.FilterUrls;
+            var previousFilter = Session.Cfg.FilterUrls;
             var settingsForm = new FrmTalleTixSetting(Session);
             settingsForm.Render();
             settingsForm.ShowDialog();
@@ -75,13 +75,15 @@ namespace Obsalin
             {
                 SaveSession(true);
 
-                var currentFilter = Session.Config.FilterUrls;
+                var currentFilter = Session.Cfg.FilterUrls;
                 if (previousFilter != currentFilter)
                 {
                     Driver?.DisposeAsync();
                     Browser?.DisposeBrowser();
                     SetupBrowser();
                     await Browser.InitBrowser();
+                    ApplyFilterUrls();
+                    await Browser.InitDriver();
                 }
             }
 

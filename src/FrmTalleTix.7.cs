@@ -16,7 +16,7 @@ namespace Obsalin
             }
             catch (Exception ex)
             {
-                AddLog(string.Format(global::Module1.SERT("", 15104075), runner.Step, ex.Message), global::Module1.SERT("輪輝輝輀輝", 1892323183), true);
+                AddLog(string.Format(global::Module1.Decode("", 15104075), runner.Step, ex.Message), global::Module1.Decode("輪輝輝輀輝", 1892323183), true);
             }
         }
         #endregion

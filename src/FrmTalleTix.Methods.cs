@@ -1,5 +1,4 @@
 using Mapster;
-using Microsoft.Web.WebView2.Core.DevToolsProtocolExtension;
 using Obsalin.Shared;
 using System;
 using System.Collections.Generic;
@@ -7,7 +6,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using WebView2.DevTools.Dom;
-using WebView2.DevTools.Dom.Input;
 namespace Obsalin
 {
     public partial class FrmTalleTix : FrmWithCallBack
@@ -23,7 +21,7 @@ namespace Obsalin
                 if (!Session.IsStopScroll)
                 {
                     index = 3;
-                    int rdm = new RandomGenerator().RandomNumber(Session.Config.IntervalListMin, Session.Config.IntervalListMax);
+                    int rdm = new RandomGenerator().RandomNumber(Session.Cfg.IntervalListMin, Session.Cfg.IntervalListMax);
                     ShowWaiting(rdm);
                     await Task.Delay(rdm * 1000);
                     index = 8;
@@ -68,7 +66,7 @@ namespace Obsalin
                 if (count > 0)
                 {
                     index = 15;
-                    await GetList();
+                    await GetResult();
                     if (!Session.IsProcessing)
                     {
                         return;
@@ -104,7 +102,7 @@ namespace Obsalin
                         if (nextPage != null)
                         {
                             index = 22;
-                            int rdm = new RandomGenerator().RandomNumber(Session.Config.IntervalNextPageMin, Session.Config.IntervalNextPageMax);
+                            int rdm = new RandomGenerator().RandomNumber(Session.Cfg.IntervalNextPageMin, Session.Cfg.IntervalNextPageMax);
                             ShowWaiting(rdm);
                             await Task.Delay(rdm * 1000);
                             if (!Session.IsProcessing)
@@ -116,7 +114,7 @@ namespace Obsalin
                             await nextPage.ScrollIntoViewIfNeededAsync();
                             await nextPage.ClickAsync();
                             index = 24;
-                            int rdmAfterClick = new RandomGenerator().RandomNumber(Session.Config.IntervalNextPageMin, Session.Config.IntervalNextPageMax);
+                            int rdmAfterClick = new RandomGenerator().RandomNumber(Session.Cfg.IntervalNextPageMin, Session.Cfg.IntervalNextPageMax);
                             ShowWaiting(rdmAfterClick);
                             await Task.Delay(rdmAfterClick * 1000);
                         }

@@ -1,6 +1,5 @@
 using AngleSharp;
 using AngleSharp.Dom;
-using Microsoft.Web.WebView2.DevToolsProtocolExtension;
 using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
