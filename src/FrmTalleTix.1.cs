@@ -59,6 +59,8 @@ namespace Obsalin
             Result = new ResultGrid { Datas = Session.Results };
             TabLogs.Controls.Add(Log);
             TabResult.Controls.Add(Result);
+            components.Add(timerSaveSetting);
+            components.Add(timerSaveToDb);
             timerSaveSetting.Tick += (s, e) => SaveSession(false);
             timerSaveToDb.Tick += TimerSaveToDb_Tick;
 

@@ -45,9 +45,18 @@ namespace Microsoft.Web.WebView2.WinForms
         internal void RaiseNavigationCompleted(bool success)
         {
             var e = new CoreWebView2NavigationCompletedEventArgs { IsSuccess = success };
-            if (IsHandleCreated && !IsDisposed) BeginInvoke((Action)(() => NavigationCompleted?.Invoke(this, e)));
-            else NavigationCompleted?.Invoke(this, e);
+            void raise()
+            {
+                Invalidate();
+                NavigationCompleted?.Invoke(this, e);
+            }
+            if (IsHandleCreated && !IsDisposed) BeginInvoke((Action)raise);
+            else raise();
         }
+
+        /// <summary>Shows the page's address and text in place of a rendered page.</summary>
+        protected override void OnPaint(PaintEventArgs e) =>
+            TextRenderer.DrawText(e.Graphics, CoreWebView2?.Source + "\n\n" + CoreWebView2?.Document?.Body?.TextContent, Font, ClientRectangle, ForeColor, TextFormatFlags.WordBreak);
     }
 }
 

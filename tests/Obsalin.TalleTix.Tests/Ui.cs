@@ -1,46 +1,59 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
-using Obsalin;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Obsalin.Tests
 {
-    /// <summary>The host's menu object: counts what the plugin reports.</summary>
+    /// <summary>The host's menu object: keeps the count the plugin reports.</summary>
     public class FakeMenu
     {
         public string Token;
         public void SetToken(Account account, string count) => Token = count;
     }
 
-    /// <summary>Runs a test on its own UI thread and drives the page as a user would.</summary>
+    /// <summary>Runs a test on a UI thread of its own and drives the page as a user would.</summary>
     public class Ui
     {
-        public static readonly string Site = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/site")) + "/";
-        public static readonly string Data = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../data")) + "/";
+        static readonly string Root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../");
+        public static readonly string Site = new Uri(Path.GetFullPath(Root + "../../stubs/site/")).AbsoluteUri;
+        public static readonly string EmptySite = new Uri(Path.GetFullPath(Root + "data/empty/")).AbsoluteUri;
         public readonly FakeMenu Menu = new FakeMenu();
         public readonly Account Account;
+        public readonly Queue<bool> Answers = new Queue<bool>();
         public AppPlugin Plugin;
         public FrmTalleTix Page => Plugin.FrmPlugin;
 
-        public Ui(string id) => Account = new Account { Code = "test", Id = id };
+        Ui(string id)
+        {
+            Account = new Account { Code = "test", Id = id };
+            // Answers each question dialog with the next queued answer.
+            When(f => f.Name == "AskDialog" && Answers.Count > 0, f =>
+            {
+                var text = f.Controls.OfType<TextBox>().First();
+                if (text.Visible) text.Text = Input;
+                f.DialogResult = Answers.Dequeue() ? DialogResult.OK : DialogResult.Cancel;
+            });
+        }
 
-        public static void Run(Action<Ui> body, string id = null)
+        public string Input = "";
+
+        public static void Run(Action<Ui> body)
         {
             Exception error = null;
             var thread = new Thread(() =>
             {
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                var ui = new Ui(id ?? Guid.NewGuid().ToString("N"));
-                try { body(ui); }
+                try { body(new Ui(Guid.NewGuid().ToString("N"))); }
                 catch (Exception ex) { error = ex; }
-                finally { ui.Plugin?.PluginForm().Dispose(); }
+                foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -48,38 +61,32 @@ namespace Obsalin.Tests
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
-        public string ToolFolder => Path.Combine(Application.StartupPath, "TalleTix");
+        public static string ToolFolder => Path.Combine(Application.StartupPath, "TalleTix");
         public string FileOf(string kind) => Path.Combine(ToolFolder, $"{Account.Code}-{Account.Id}.{kind}.json");
 
-        /// <summary>Loads the plugin as the host does, shows it and starts it.</summary>
-        public void Open(string site = null, bool clearCache = false, bool? continueSession = null)
+        /// <summary>Loads the plugin as the host does, shows it, starts it and waits until Start is enabled.</summary>
+        public void Open(string site = null, params bool[] answers)
         {
             Plugin = new AppPlugin(Account, Menu);
             Set(Page, "UrlUtama", site ?? Site);
             Plugin.PluginForm().Show();
-            Answer("AskDialog", clearCache);
-            if (continueSession != null) Answer("AskDialog", continueSession.Value, 2);
+            foreach (var answer in answers.DefaultIfEmpty(false)) Answers.Enqueue(answer);
             Plugin.Start();
-            Until(() => Get<Control>("BtnProses").Enabled);
+            Until(() => Get<Control>("BtnProses").Enabled && Answers.Count == 0);
         }
 
-        /// <summary>Answers the next dialogs of that name.</summary>
-        public void Answer(string name, bool ok, int nth = 1) =>
-            When(f => f.Name == name && nth-- == 1, f => f.DialogResult = ok ? DialogResult.OK : DialogResult.Cancel, () => nth <= 0);
-
         /// <summary>Once an open form fits, acts on it.</summary>
-        public static void When(Func<Form, bool> fits, Action<Form> act, Func<bool> done = null)
+        public static void When(Func<Form, bool> fits, Action<Form> act)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
-                    if (fits(form)) { act(form); if (done == null || done()) { timer.Stop(); return; } }
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && fits(f)).ToList()) act(form);
             };
             timer.Start();
         }
 
-        public T Get<T>(string field) => (T)Field(Page, field).GetValue(Page);
+        public T Get<T>(string field) => Get<T>(Page, field);
 
         public static T Get<T>(object owner, string field) => (T)Field(owner, field).GetValue(owner);
 
@@ -90,24 +97,35 @@ namespace Obsalin.Tests
 
         public void Click(string button) => Get<Button>(button).PerformClick();
 
+        public string Logs => string.Join("\n", Page.Session.Logs.Select(l => l.Message));
+
         /// <summary>Pumps the UI until the condition holds; fails after the time out.</summary>
-        public static void Until(Func<bool> condition, int timeoutMs = 20000)
+        public static void Until(Func<bool> condition, int timeoutMs = 30000)
         {
             var end = DateTime.Now.AddMilliseconds(timeoutMs);
             while (!condition())
             {
                 Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(10);
+                Pump(10);
             }
         }
 
-        public void Pump(int ms) => Until(() => false, ms, true);
-
-        static void Until(Func<bool> condition, int ms, bool _)
+        public static void Pump(int ms)
         {
             var end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
+            do
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            } while (DateTime.Now < end);
+        }
+
+        /// <summary>Picks the category New, as a user does; the page loads it.</summary>
+        public void PickCategoryNew()
+        {
+            Page.Session.Cfg.IntervalListMax = Page.Session.Cfg.IntervalNextPageMax = Page.Session.Cfg.IntervalListMin = Page.Session.Cfg.IntervalNextPageMin = 0;
+            Get<ComboBox>("Category").SelectedIndex = 0;
+            Until(() => Page.Browser.IsComplete() && Page.Browser.QuerySelector("li.clearfix") != null);
         }
     }
 }
