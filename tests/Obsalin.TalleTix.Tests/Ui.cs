@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -44,20 +45,39 @@ namespace Obsalin.Tests
         }
 
         public string Input = "";
+        readonly List<System.Windows.Forms.Timer> Timers = new List<System.Windows.Forms.Timer>();
+
+        // Mono's WinForms marshals every awaited continuation to the first UI thread, so all tests share one.
+        static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+
+        static Ui()
+        {
+            var thread = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                foreach (var action in Work.GetConsumingEnumerable()) action();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
 
         public static void Run(Action<Ui> body)
         {
             Exception error = null;
-            var thread = new Thread(() =>
+            using (var done = new ManualResetEventSlim())
             {
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                try { body(new Ui(Guid.NewGuid().ToString("N"))); }
-                catch (Exception ex) { error = ex; }
-                foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+                Work.Add(() =>
+                {
+                    var ui = new Ui(Guid.NewGuid().ToString("N"));
+                    try { body(ui); }
+                    catch (Exception ex) { error = ex; }
+                    ui.Timers.ForEach(t => t.Dispose());
+                    foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+                    Pump(100);
+                    done.Set();
+                });
+                done.Wait();
+            }
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
@@ -76,9 +96,10 @@ namespace Obsalin.Tests
         }
 
         /// <summary>Once an open form fits, acts on it.</summary>
-        public static void When(Func<Form, bool> fits, Action<Form> act)
+        public void When(Func<Form, bool> fits, Action<Form> act)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            Timers.Add(timer);
             timer.Tick += (s, e) =>
             {
                 foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && fits(f)).ToList()) act(form);
