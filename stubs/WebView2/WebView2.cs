@@ -84,16 +84,10 @@ namespace Microsoft.Web.WebView2.Core
             => new CoreWebView2WebResourceResponse { StatusCode = statusCode };
     }
 
+    /// <summary>The stand-in keeps no cookies or cache, so there is nothing to clear.</summary>
     public class CoreWebView2Profile
     {
-        internal readonly CoreWebView2 Owner;
-        internal CoreWebView2Profile(CoreWebView2 owner) => Owner = owner;
-
-        public Task ClearBrowsingDataAsync()
-        {
-            Owner.History.Clear();
-            return Task.CompletedTask;
-        }
+        public Task ClearBrowsingDataAsync() => Task.CompletedTask;
     }
 
     public class CoreWebView2
@@ -101,17 +95,16 @@ namespace Microsoft.Web.WebView2.Core
         static readonly HttpClient Http = new HttpClient();
         readonly WinForms.WebView2 view;
         readonly List<string> filters = new List<string>();
-        internal readonly Stack<string> History = new Stack<string>();
+        readonly Stack<string> History = new Stack<string>();
         int loadId;
 
         internal CoreWebView2(WinForms.WebView2 view)
         {
             this.view = view;
-            Profile = new CoreWebView2Profile(this);
         }
 
         public string Source { get; private set; } = "";
-        public CoreWebView2Profile Profile { get; }
+        public CoreWebView2Profile Profile { get; } = new CoreWebView2Profile();
         public CoreWebView2Environment Environment { get; } = new CoreWebView2Environment();
         public event EventHandler<CoreWebView2WebResourceRequestedEventArgs> WebResourceRequested;
         internal IDocument Document { get; private set; }
