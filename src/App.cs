@@ -70,7 +70,7 @@ namespace Obsalin
         public string NextPage { get; set; } = "Next page";
         public string GetDetail { get; set; } = "Get detail";
         public string Seconds { get; set; } = "seconds";
-        public string FilterBlockedUrls { get; set; } = "Blocked URLs (separated by ;)";
+        public string FilterBlockedUrls { get; set; } = "Blocked URLs";
         public string ResetDefault { get; set; } = "Reset default";
         public string PhoneInitial { get; set; } = "phone initials";
     }

@@ -24,10 +24,7 @@ namespace Obsalin
             Session.IsLoadImage = IsLoadImages.Checked;
             Session.Page = Session.ScrollKe = 1;
             Session.Targets = new List<LeadTarget>();
-            FmAuto.Brand = ToolName;
-            FmAuto.Outlet = Session.Category;
-            FmAuto.iMethod = Session.TargetLimit;
-            FmAuto.iItem = 1;
+            SetAutomation();
 
             Category.Enabled = LimitResults.Enabled = SaveToList.Enabled = BtnOtherOptions.Enabled = BtnActions.Enabled = false;
             Progres.Visible = !(BtnExportToExcel.Visible = false);
@@ -40,8 +37,18 @@ namespace Obsalin
             BtnReload_Click(sender, e);
         }
 
+        /// <summary>A run's automation state: items to open as many as the limit.</summary>
+        private void SetAutomation()
+        {
+            FmAuto.Brand = ToolName;
+            FmAuto.Outlet = Session.Category;
+            FmAuto.iMethod = Session.TargetLimit;
+            FmAuto.iItem = 1;
+        }
+
         private void BtnContinue_Click(object sender, EventArgs e)
         {
+            SetAutomation();
             Working = true;
             RefreshControlStates();
         }

@@ -14,6 +14,7 @@ namespace Obsalin.Shared
             ReadOnly = true;
             AllowUserToAddRows = false;
             AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            DataBindingComplete += (s, e) => Translate();
         }
 
         public List<T> Datas { get; set; } = new List<T>();
@@ -25,7 +26,6 @@ namespace Obsalin.Shared
             {
                 if (!value) return;
                 DataSource = Datas.ToList();
-                Translate();
             }
         }
 

@@ -3,6 +3,7 @@
 // Watermark, fonts) are plain properties that change nothing.
 using System;
 using System.Drawing;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace Sunny.UI
@@ -248,14 +249,12 @@ namespace Sunny.UI
         {
             var tip = new Form { Name = "MessageTip", Text = text, ClientSize = new Size(360, 50), FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.CenterScreen, ShowInTaskbar = false };
             tip.Controls.Add(new Label { Text = text, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter });
-            var timer = new Timer { Interval = 2000 };
-            timer.Tick += (s, e) =>
+            tip.Shown += async (s, e) =>
             {
-                timer.Dispose();
+                await Task.Delay(2000);
                 tip.Close();
             };
             tip.Show();
-            timer.Start();
         }
     }
 }
