@@ -14,13 +14,19 @@ namespace Obsalin
             BtnContinue.Visible = false;
             if (Session.LastProcess == Module1.Decode("", 932272925))
             {
-                Category.Enabled = LimitResults.Enabled = SaveToList.Enabled = BtnOtherOptions.Enabled = BtnActions.Enabled = false;
-                Progres.Visible = !(BtnExportToExcel.Visible = false);
-                Session.IsProcessing = Session.IsStopScroll = true;
-                BtnProses.Text = BaseConfig<CT>.Current.Stop;
-                BtnProses.Enabled = timerSaveSetting.Enabled = timerSaveToDb.Enabled = true;
+                SetRunningState();
                 GetDetail();
             }
+        }
+
+        /// <summary>Controls locked, progress shown, Stop on the button, the save timers on.</summary>
+        private void SetRunningState()
+        {
+            Category.Enabled = LimitResults.Enabled = SaveToList.Enabled = BtnOtherOptions.Enabled = BtnActions.Enabled = false;
+            Progres.Visible = !(BtnExportToExcel.Visible = false);
+            Session.IsProcessing = Session.IsStopScroll = true;
+            BtnProses.Text = BaseConfig<CT>.Current.Stop;
+            BtnProses.Enabled = timerSaveSetting.Enabled = timerSaveToDb.Enabled = true;
         }
 
         private void HideWaitingIndicator()

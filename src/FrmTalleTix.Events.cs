@@ -26,13 +26,10 @@ namespace Obsalin
             Session.Targets = new List<LeadTarget>();
             SetAutomation();
 
-            Category.Enabled = LimitResults.Enabled = SaveToList.Enabled = BtnOtherOptions.Enabled = BtnActions.Enabled = false;
-            Progres.Visible = !(BtnExportToExcel.Visible = false);
+            SetRunningState();
+            Session.IsStopScroll = false;
             Progres.Maximum = Session.TargetLimit;
             Progres.Value = 0;
-            Session.IsProcessing = !(Session.IsStopScroll = false);
-            BtnProses.Text = BaseConfig<CT>.Current.Stop;
-            timerSaveSetting.Enabled = timerSaveToDb.Enabled = true;
             Working = true;
             BtnReload_Click(sender, e);
         }

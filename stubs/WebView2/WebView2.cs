@@ -39,7 +39,6 @@ namespace Microsoft.Web.WebView2.WinForms
         public void Stop() => CoreWebView2?.Stop();
         public void Reload() => CoreWebView2?.Reload();
         public void GoBack() => CoreWebView2?.GoBack();
-        public bool CanGoBack => CoreWebView2?.CanGoBack == true;
         public Task<string> ExecuteScriptAsync(string script) => Task.FromResult("null");
 
         internal void RaiseNavigationCompleted(bool success)
@@ -109,7 +108,6 @@ namespace Microsoft.Web.WebView2.Core
         public event EventHandler<CoreWebView2WebResourceRequestedEventArgs> WebResourceRequested;
         internal IDocument Document { get; private set; }
         internal string ReadyState { get; private set; } = "complete";
-        public bool CanGoBack => History.Count > 0;
 
         public void AddWebResourceRequestedFilter(string uri, CoreWebView2WebResourceContext context) => filters.Add(uri);
 
@@ -178,8 +176,6 @@ namespace Microsoft.Web.WebView2.Core
 
         static bool Matches(string uri, string pattern) =>
             Regex.IsMatch(uri, "^" + Regex.Escape(pattern).Replace("\\*", ".*") + "$", RegexOptions.IgnoreCase);
-
-        public Task<string> ExecuteScriptAsync(string script) => Task.FromResult("null");
     }
 }
 
