@@ -9,7 +9,7 @@ namespace Obsalin
 {
 	public class ElrodexUser
 	{
-		public ElrodexUser data { get; set; }
+		public ElrodexUserData data { get; set; }
 	}
 
 	public class ElrodexUserData

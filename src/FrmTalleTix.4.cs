@@ -1,3 +1,4 @@
+using Mapster;
 using Sunny.UI;
 using System;
 using System.Collections.Generic;
@@ -67,6 +68,7 @@ namespace Obsalin
         private async void BtnOtherOptions_Click(object sender, EventArgs e)
         {
             var previousFilter = Session.Cfg.FilterUrls;
+            var previousCfg = Session.Cfg.Adapt<AppSettings>();
             var settingsForm = new FrmTalleTixSetting(Session);
             settingsForm.Render();
             settingsForm.ShowDialog();
@@ -78,7 +80,7 @@ namespace Obsalin
                 var currentFilter = Session.Cfg.FilterUrls;
                 if (previousFilter != currentFilter)
                 {
-                    Driver?.DisposeAsync();
+                    if (Driver != null) await Driver.DisposeAsync();
                     Browser?.DisposeBrowser();
                     SetupBrowser();
                     await Browser.InitBrowser();
@@ -86,6 +88,7 @@ namespace Obsalin
                     await Browser.InitDriver();
                 }
             }
+            else Session.Cfg = previousCfg;
 
             settingsForm.Dispose();
         }

@@ -122,14 +122,14 @@ namespace Obsalin
 
                 // disable element yang tdk di scrapping
                 var vv = SaveToList.Nodes;
-                // Keyed by node Name, so duplicate names in the tree make ToDictionary throw.
+                // Keyed by node Name; of nodes with the same name, the first is kept.
                 var treenode = vv.GetAllTreeNodes(true).Select(b => new TreeNode
                 {
                     Checked = b.Checked,
                     Text = b.Text,
                     Name = b.Name,
                     Tag = b.Tag,
-                }).ToDictionary(n => n.Name, v => v);
+                }).GroupBy(n => n.Name).ToDictionary(g => g.Key, g => g.First());
 
                 await Browser.CheckNodeTree(treenode);
 
@@ -205,8 +205,11 @@ namespace Obsalin
                         var logs = new List<LogChange> { new LogChange { Id = FmAuto.Id, Category = FmAuto.Brand, Sku = name, Url = href, Change = string.Empty } };
                         await logs.ToXlsx(fileexcel);
                         FmAuto.ReportText($"Set Excel {Message.Selesai}");
+                        iTotalItem += 1;
 
 
+                        // The node's loop text is the resume point that the lookup above reads.
+                        cache.Add(ie?.Nodes[Constant.TxtIsLoop]?.Text ?? "");
                         await IOFile.WriteAllTextAsync(Cache, cache.ToJson());
                     }
 
@@ -243,8 +246,8 @@ namespace Obsalin
 
         public void ShowWaiting(int inSecond)
         {
-            // Runs on the UI thread, so the sleep and the wait loop below block the form. The
-            // value is treated as milliseconds despite the parameter name.
+            // Runs on the UI thread, so the sleep blocks the form and the wait loop below pumps its
+            // messages. The value is treated as milliseconds despite the parameter name.
             Invoke(new Action(() =>
             {
                 if (InvokeRequired) Refresh();
@@ -263,7 +266,7 @@ namespace Obsalin
                 // the only other way out.
                 while (!Browser.IsComplete())
                 {
-                    if (!InvokeRequired)
+                    if (InvokeRequired)
                         Refresh();
                     else
                         Application.DoEvents();
