@@ -4,7 +4,7 @@ namespace Obsalin
 {
     public partial class FrmTalleTix
     {
-        private async void LoadLastPage()
+        private async void LoadSaveToLists()
         {
             await SetDataList(true);
         }

@@ -147,7 +147,7 @@ namespace Obsalin
                 Step = 1;
                 Owner.ApplyFilterUrls();
                 Step = 2;
-                Owner.LoadLastPage();
+                Owner.LoadSaveToLists();
                 Step = 3;
                 Owner.Play();
             }

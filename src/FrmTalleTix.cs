@@ -244,10 +244,10 @@ namespace Obsalin
             base.Dispose(disposing);
         }
 
-        public void ShowWaiting(int inSecond)
+        public void ShowWaiting(int milliseconds)
         {
             // Runs on the UI thread, so the sleep blocks the form and the wait loop below pumps its
-            // messages. The value is treated as milliseconds despite the parameter name.
+            // messages.
             Invoke(new Action(() =>
             {
                 if (InvokeRequired) Refresh();
@@ -255,11 +255,11 @@ namespace Obsalin
                 var iWaiting = LblWaitingBeforeStart.InvokeGet(x => x.NumValue);
                 // Sleeps only when the start-wait label is positive, work is running and a
                 // positive delay is passed.
-                if (iWaiting > 0 && Working && inSecond > 0)
+                if (iWaiting > 0 && Working && milliseconds > 0)
                 {
-                    Log?.AddData(ToolName, $"Waiting {inSecond} miliseconds", "Waiting", !Working);
-                    FmAuto.ReportText($"Waiting {inSecond}");
-                    Thread.Sleep(inSecond);
+                    Log?.AddData(ToolName, $"Waiting {milliseconds} miliseconds", "Waiting", !Working);
+                    FmAuto.ReportText($"Waiting {milliseconds}");
+                    Thread.Sleep(milliseconds);
                 }
 
                 // Keeps pumping messages until the browser reports complete. Clearing Working is
@@ -272,7 +272,7 @@ namespace Obsalin
                         Application.DoEvents();
                     if (!Working)
                         break;
-                    FmAuto.ReportText(Message.TunggguSebentar + $" waiting {inSecond} miliseconds");
+                    FmAuto.ReportText(Message.TunggguSebentar + $" waiting {milliseconds} miliseconds");
                 }
 
                 // Counted on every call, whether or not any wait happened.
