@@ -61,8 +61,7 @@ namespace Obsalin
 
                     step = 6;
                     string phone = "";
-                    string t = LstStr[i];
-                    var doc = Parser.ParseDocument(t);
+                    var doc = Parser.ParseDocument(LstStr[i]);
                     i++;
                     step = 7;
                     var m = doc.GetElementsByTagName("img");
@@ -80,10 +79,10 @@ namespace Obsalin
 
                     if (!string.IsNullOrEmpty(phone))
                     {
-                        var target = new { ExtId = nextUrl.SplitBeforeLast("/").SplitLast(@"_", false) };
-                        if ( Session.Targets.Where(it => it.ExtId == target.ExtId).Count() == 0)
+                        var extId = nextUrl.SplitBeforeLast("/").SplitLast(@"_", false);
+                        if ( Session.Targets.Where(it => it.ExtId == extId).Count() == 0)
                         {
-                            Session.Targets.Add(new LeadTarget(target.ExtId, phone, nextUrl, ToolCode, Session.SearchKeyword));
+                            Session.Targets.Add(new LeadTarget(extId, phone, nextUrl, ToolCode, Session.SearchKeyword));
                         }
                     }
                 }

@@ -77,8 +77,7 @@ namespace Obsalin
             {
                 SaveSession(true);
 
-                var currentFilter = Session.Cfg.FilterUrls;
-                if (previousFilter != currentFilter)
+                if (previousFilter != Session.Cfg.FilterUrls)
                 {
                     if (Driver != null) await Driver.DisposeAsync();
                     Browser?.DisposeBrowser();

@@ -33,7 +33,7 @@ namespace Obsalin
                 {
                     Browser.WebView.Stop();
 
-                    await Browser.NavigateAndWaitAsync(url, 30000);
+                    await Browser.NavigateAndWaitAsync(url, Browser.Cfg.DefaultTimeout);
                 }
 
             }

@@ -121,9 +121,8 @@ namespace Obsalin
                 }
 
                 // disable element yang tdk di scrapping
-                var vv = SaveToList.Nodes;
                 // Keyed by node Name; of nodes with the same name, the first is kept.
-                var treenode = vv.GetAllTreeNodes(true).Select(b => new TreeNode
+                var treenode = SaveToList.Nodes.GetAllTreeNodes(true).Select(b => new TreeNode
                 {
                     Checked = b.Checked,
                     Text = b.Text,
@@ -226,7 +225,7 @@ namespace Obsalin
             {
 
 
-                FmAuto.ReportText(($"Total {(FmAuto.iMethod * FmAuto.iItem)} dari {iTotalItem} products"));
+                FmAuto.ReportText($"Total {FmAuto.iMethod * FmAuto.iItem} dari {iTotalItem} products");
                 FmAuto.ReportText("Selesai");
             }
             // Emptying the cache after a full run keeps the next start from resuming. The early

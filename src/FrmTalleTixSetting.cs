@@ -37,8 +37,7 @@ namespace Obsalin
 
 		void BtnReset_Click(object sender, EventArgs e)
 		{
-			var n = new AppSettings();
-			SetCfg(n);
+			SetCfg(new AppSettings());
 		}
 
 		void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
