@@ -50,11 +50,7 @@ namespace Obsalin
             RefreshControlStates();
         }
 
-        private void Category_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            Session.Category = Category.Text;
-            BtnReload_Click(sender, e);
-        }
+        private void Category_SelectedIndexChanged(object sender, EventArgs e) => BtnReload_Click(sender, e);
 
         private void LimitResults_TextChanged(object sender, EventArgs e) => Session.TargetLimit = LimitResults.Text.ToInt(Session.TargetLimit);
 
