@@ -55,7 +55,7 @@ namespace Obsalin.Tests
         public void Walk_AboveTheItemCount_FollowsTheNextPage_AndEndsOnTheLastPage() => Ui.Run(ui =>
         {
             StartWalk(ui, "10");
-            Ui.Until(() => ui.Logs.Contains("Selesai") && ui.Page.Result.Datas.Count == 5);
+            Ui.Until(() => ui.Logs.Contains("Selesai") && ui.Page.Result.Datas.Count == 5 && ui.Page.Browser.IsComplete());
 
             Assert.Contains("Go to page 2", ui.Logs);
             Assert.Equal(new[] { "101", "102", "103", "104", "105" }, ui.Page.Result.Datas.Select(l => l.ExtId));
